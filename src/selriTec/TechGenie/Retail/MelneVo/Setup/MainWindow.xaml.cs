@@ -63,7 +63,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup
         {
             var filePath = Path.GetTempPath() + "\\DeleteTemp.bat";
             if(File.Exists(filePath))
-                CommonHelper.LaunchCommandLineApp(filePath);
+                CommonHelper.LaunchCommandLineApp(filePath, null);
         }
     }
 }

@@ -167,7 +167,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.Bll
         /// <param name="plainText"></param>
         /// <param name="sharedSecret"></param>
         /// <returns></returns>
-        static byte[] _salt = Encoding.ASCII.GetBytes("<SALT>");
+        static byte[] _salt = Encoding.ASCII.GetBytes("<SALT_VALUE>");
         /// <summary>
         /// Returns base64 of [4-byte IV length][IV][ciphertext]. It returns an empty string when
         /// either input is null or empty.

@@ -88,6 +88,8 @@ namespace RegistrationService
             user.Email = query["Email"];
             user.PhoneNo = query["PhoneNo"];
             Users.Add(user);
+            // Stands in for the e-mail that tells the user the access code.
+            Console.WriteLine("Access code for " + user.Email + ": " + user.AccessCode);
             return new XElement("Results",
                 new XElement("UserID", user.UserID),
                 new XElement("AccessCode", user.AccessCode),

@@ -1,3 +1,4 @@
+using selriTec.TechGenie.Retail.MelneVo.Setup.Bll;
 using selriTec.TechGenie.Retail.Setup.Bll;
 using Xunit;
 
@@ -10,6 +11,40 @@ namespace TechGenieSetup.Tests
         {
             Assert.True(CommonHelper.IsValidEmailAddress("ann.lee@example.com"));
             Assert.False(CommonHelper.IsValidEmailAddress("ann.lee@example"));
+        }
+
+        private static ActivationEntity Entity(string userName, string email, bool isEmailExists)
+        {
+            ActivationEntity entity = new ActivationEntity();
+            entity.UserName = userName;
+            entity.Email = email;
+            entity.IsEmailExists = isEmailExists;
+            return entity;
+        }
+
+        [Fact]
+        public void ActivationEntityIsValidWithANameAndAnEmail()
+        {
+            ActivationEntity entity = Entity("Ann", "ann@example.com", false);
+
+            Assert.True(entity.IsValid());
+            Assert.Null(entity["UserName"]);
+            Assert.Null(entity["Email"]);
+        }
+
+        [Fact]
+        public void ActivationEntityTellsWhatIsWrong()
+        {
+            ActivationEntity noName = Entity(" ", "ann@example.com", false);
+            ActivationEntity badEmail = Entity("Ann", "ann@", false);
+            ActivationEntity emailInUse = Entity("Ann", "ann@example.com", true);
+
+            Assert.False(noName.IsValid());
+            Assert.Equal("UserName is required", noName["UserName"]);
+            Assert.False(badEmail.IsValid());
+            Assert.Equal("Please enter valid Email", badEmail["Email"]);
+            Assert.False(emailInUse.IsValid());
+            Assert.Contains("already in use", emailInUse["Email"]);
         }
     }
 }

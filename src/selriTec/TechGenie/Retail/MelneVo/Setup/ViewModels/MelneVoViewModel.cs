@@ -166,7 +166,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         #region Button Click Events
         public void btnCompareProductsClick()
         {
-            TechGenieSetup.ProductComparision productComparision = new TechGenieSetup.ProductComparision();
+            Comparision productComparision = new Comparision();
             productComparision.ShowDialog();
         }
         public void btnInstallProductsClick()
@@ -236,7 +236,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
                 else
                 {
                     InstallationProgerssViewModel.Current.CurrentStep = 4;
-                    MainViewModel.Current.CurrentView = new InstallationSuccess();
+                    MainViewModel.Current.CurrentView = new Activation();
                   
                 }
             }

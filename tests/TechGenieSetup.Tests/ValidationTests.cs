@@ -10,6 +10,7 @@ namespace TechGenieSetup.Tests
         public void IsValidEmailAddressTakesAnAddressAndRejectsOtherText()
         {
             Assert.True(CommonHelper.IsValidEmailAddress("ann.lee@example.com"));
+            Assert.True(CommonHelper.IsValidEmailAddress("ann.lee@example.museum"));
             Assert.False(CommonHelper.IsValidEmailAddress("ann.lee@example"));
         }
 
@@ -30,6 +31,7 @@ namespace TechGenieSetup.Tests
             Assert.True(entity.IsValid());
             Assert.Null(entity["UserName"]);
             Assert.Null(entity["Email"]);
+            Assert.True(Entity("Ann", "ann@example.museum", false).IsValid());
         }
 
         [Fact]

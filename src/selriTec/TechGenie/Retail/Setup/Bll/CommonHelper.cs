@@ -85,7 +85,7 @@ namespace selriTec.TechGenie.Retail.Setup.Bll
 
         public static bool IsValidEmailAddress(string emailID)
         {
-            bool isValid = Regex.IsMatch(emailID, @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+            bool isValid = Regex.IsMatch(emailID, @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$");
             return isValid;
         }
 

@@ -129,7 +129,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.Bll
  @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}" +
  @"\.[0-9]{1,3}\.[0-9]{1,3}\.)|" +
  @"(([a-zA-Z0-9\-]+\.)+))" +
- @"([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
+ @"([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$";
 
                 Regex re = new Regex(MatchEmailPattern);
                 if (re.IsMatch(emailaddress))

@@ -373,7 +373,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
                         }
                         else
                         {
-                            break;                          
+                            throw;
                         }
                     }                    
                 }
@@ -645,6 +645,11 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
                                     ErrorMessage = "The User registration process has failed";
                                     ShowProgress(false);
                                 }
+                            }
+                            else
+                            {
+                                ErrorMessage = "The User registration process has failed.";
+                                ShowProgress(false);
                             }
                         }
                         else

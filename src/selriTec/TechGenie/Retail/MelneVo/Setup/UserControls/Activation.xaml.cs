@@ -8,6 +8,7 @@ using System.Xml;
 using selriTec.TechGenie.Retail.MelneVo.Setup.Bll;
 using selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels;
 using selriTec.TechGenie.Retail.Setup.Bll;
+using selriTec.TechGenie.Retail.Setup.Logging;
 using selriTec.TechGenie.Retail.Setup.Utility;
 
 namespace selriTec.TechGenie.Retail.MelneVo.Setup.UserControls
@@ -86,7 +87,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.UserControls
                 // the response refers to.
                 xmlResult.XmlResolver = null;
                 // A response that is not XML throws here, and the exception reaches
-                // RunWorkerCompleted as e.Error, which only re-enables the controls.
+                // RunWorkerCompleted as e.Error, which logs it and shows the error page.
                 xmlResult.LoadXml(xml_Result);
                 if (xmlResult != null)
                 {
@@ -155,13 +156,18 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.UserControls
 
         /// <summary>
         /// Runs on the UI thread. Hidden keeps the image's layout space, unlike the Collapsed set
-        /// at load.
+        /// at load. A failed request or reply shows the error page.
         /// </summary>
         private void bgRegister_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnRegister.IsEnabled = true;
             btnSkip.IsEnabled = true;
             ImgProgress.Visibility = Visibility.Hidden;
+            if (e.Error != null)
+            {
+                HandleException.HandleExceptionLog(Guid.NewGuid(), string.Empty, LoggingType.ErrorLog, "TGInstaller", "Activation", e.Error);
+                MainViewModel.Current.CurrentView = new InstallationError();
+            }
         }
     }
 }

@@ -74,12 +74,13 @@ namespace selriTec.TechGenie.Retail.Setup.Bll
 
             try
             {
-                // Start failures are swallowed, so the caller gets no signal that the process did
-                // not run.
-                Process.Start(psi);
+                // Start failures are logged and swallowed, so the caller gets no signal that the
+                // process did not run. The handle of a started process is released at once.
+                Process.Start(psi)?.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                HandleException.HandleExceptionLog(Guid.NewGuid(), string.Empty, LoggingType.Error, "TGInstaller", "CommonHelper", ex);
             }
         }
 

@@ -18,9 +18,9 @@ namespace TechGenieSetup.Tests
         {
             InstallationSuccessfulViewModel viewModel = new InstallationSuccessfulViewModel();
 
-            GlobalVariables.SetupToLoad = CurretnSetupName.PC_Keeper;
+            GlobalVariables.SetupToLoad = CurrentSetupName.PC_Keeper;
             Assert.Equal("TechGenie Free PC Optimizer is at your command.", viewModel.WelcomeText);
-            GlobalVariables.SetupToLoad = CurretnSetupName.TechgenieSilver;
+            GlobalVariables.SetupToLoad = CurrentSetupName.TechgenieSilver;
             Assert.Equal("TechGenie Silver is at your command.", viewModel.WelcomeText);
         }
 

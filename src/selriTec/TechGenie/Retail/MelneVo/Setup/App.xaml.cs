@@ -28,7 +28,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup
                     currentSetupName = CryptoHelper.DecryptBase64(ConfigurationSettings.AppSettings[CryptoHelper.EncryptBase64("CurrentSetupMode")]);
                 }
                 catch (Exception) { }
-                GlobalVariables.SetupToLoad = (CurretnSetupName)Convert.ToInt32(currentSetupName);
+                GlobalVariables.SetupToLoad = (CurrentSetupName)Convert.ToInt32(currentSetupName);
                 try
                 {
                     trialDays = CryptoHelper.DecryptBase64(ConfigurationSettings.AppSettings[CryptoHelper.EncryptBase64("TrialDays")]);

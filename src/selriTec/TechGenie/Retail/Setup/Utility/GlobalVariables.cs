@@ -11,7 +11,7 @@ namespace selriTec.TechGenie.Retail.Setup.Utility
     public class GlobalVariables
     {
         #region Setup
-        public static CurretnSetupName SetupToLoad { get; set; }
+        public static CurrentSetupName SetupToLoad { get; set; }
 
         public static int TrialDays { get; set; }
 

@@ -33,25 +33,25 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
 
                 switch (GlobalVariables.SetupToLoad)
                 {
-                    case CurretnSetupName.FreeMelneVo:
+                    case CurrentSetupName.FreeMelneVo:
                         retValue = "Choose Optimization";
                         break;
-                    case CurretnSetupName.PCOptimizer:
+                    case CurrentSetupName.PCOptimizer:
                         retValue = "Choose Optimization";
                         break;
-                    case CurretnSetupName.FreeAntiVirus:
+                    case CurrentSetupName.FreeAntiVirus:
                         retValue = "Choose Security";
                         break;
-                    case CurretnSetupName.Absolute:
+                    case CurrentSetupName.Absolute:
                         retValue = "Choose Empowerment";
                         break;
-                    case CurretnSetupName.TotalSecurity:
+                    case CurrentSetupName.TotalSecurity:
                         retValue = "Choose Freedom";
                         break;
-                    case CurretnSetupName.InternetSecurity:
+                    case CurrentSetupName.InternetSecurity:
                         retValue = "Choose Freedom";
                         break;
-                    case CurretnSetupName.TechgenieSilver:
+                    case CurrentSetupName.TechgenieSilver:
                         retValue = "Choose Empowerment";
                         break;
                 }
@@ -71,25 +71,25 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
 
                 switch (GlobalVariables.SetupToLoad)
                 {
-                    case CurretnSetupName.FreeMelneVo:
+                    case CurrentSetupName.FreeMelneVo:
                         retValue = "Install Free PC Optimizer";
                         break;
-                    case CurretnSetupName.PCOptimizer:
+                    case CurrentSetupName.PCOptimizer:
                         retValue = "Install PC Optimizer Pro";
                         break;
-                    case CurretnSetupName.FreeAntiVirus:
+                    case CurrentSetupName.FreeAntiVirus:
                         retValue = "Install Free Antivirus";
                         break;
-                    case CurretnSetupName.Absolute:
+                    case CurrentSetupName.Absolute:
                         retValue = "Install Absolute";
                         break;
-                    case CurretnSetupName.TotalSecurity:
+                    case CurrentSetupName.TotalSecurity:
                         retValue = "Install Total Security";
                         break;
-                    case CurretnSetupName.InternetSecurity:
+                    case CurrentSetupName.InternetSecurity:
                         retValue = "Install Internet Security";
                         break;
-                    case CurretnSetupName.TechgenieSilver:
+                    case CurrentSetupName.TechgenieSilver:
                         retValue = "Install TechGenie Silver";
                         break;
                 }

@@ -11,32 +11,32 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {
                 string value = string.Empty;
 
-                switch ((CurretnSetupName)GlobalVariables.SetupToLoad)
+                switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
                 {
-                    case CurretnSetupName.PC_Keeper:
+                    case CurrentSetupName.PC_Keeper:
                         value = "TechGenie Free PC Optimizer is at your command.";
                         break;
 
-                    case CurretnSetupName.PC_Keeper_Pro:
+                    case CurrentSetupName.PC_Keeper_Pro:
                         value = "TechGenie PC Optimizer Pro is at your command.";
                         break;
-                    case CurretnSetupName.AntiVirus:
+                    case CurrentSetupName.AntiVirus:
                         value = "TechGenie Free Antivirus is at your command.";
                         break;
 
-                    case CurretnSetupName.AVG_TechGenieAbsolute:
+                    case CurrentSetupName.AVG_TechGenieAbsolute:
                         value = "TechGenie Absolute is at your command.";
                         break;
 
-                    case CurretnSetupName.AVG_TotalSecurity:
+                    case CurrentSetupName.AVG_TotalSecurity:
                         value = "TechGenie Total Security is at your command.";
                         break;
 
-                    case CurretnSetupName.AVG_InternetSecurity:
+                    case CurrentSetupName.AVG_InternetSecurity:
                         value = "TechGenie Internet Security is at your command.";
                         break;
 
-                    case CurretnSetupName.TG_Silver:
+                    case CurrentSetupName.TG_Silver:
                         value = "TechGenie Silver is at your command.";
                         break;
                 }

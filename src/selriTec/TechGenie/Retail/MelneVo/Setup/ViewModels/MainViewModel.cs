@@ -109,33 +109,33 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {                
                 string value = string.Empty;
 
-                switch ((CurretnSetupName)GlobalVariables.SetupToLoad)
+                switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
                 {
-                    case CurretnSetupName.PC_Keeper:
+                    case CurrentSetupName.PC_Keeper:
                         value = "} 4 Steps for Enhanced Speed and Performance";
                         break;
 
-                    case CurretnSetupName.PC_Keeper_Pro:
+                    case CurrentSetupName.PC_Keeper_Pro:
                         value = "} 4 Steps for Enhanced Speed and Performance";
                         break;
 
-                    case CurretnSetupName.AntiVirus:
+                    case CurrentSetupName.AntiVirus:
                         value = "} 4 Steps to Get the Best Online Security";
                         break;
 
-                    case CurretnSetupName.AVG_TechGenieAbsolute:
+                    case CurrentSetupName.AVG_TechGenieAbsolute:
                         value = "} 4 Steps to get your 3 PC Wishes";
                         break;
 
-                    case CurretnSetupName.AVG_TotalSecurity:
+                    case CurrentSetupName.AVG_TotalSecurity:
                         value = "} 4 Steps to Get Free From Fear";
                         break;
 
-                    case CurretnSetupName.AVG_InternetSecurity:
+                    case CurrentSetupName.AVG_InternetSecurity:
                         value = "} 4 Steps to Get Protection from online Threats";
                         break;
 
-                    case CurretnSetupName.TG_Silver:
+                    case CurrentSetupName.TG_Silver:
                         value = "} 4 Steps to get your 3 PC Wishes";
                         break;
                 }
@@ -177,32 +177,32 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {
                 string value = string.Empty;
 
-                switch ((CurretnSetupName)GlobalVariables.SetupToLoad)
+                switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
                 {
-                    case CurretnSetupName.PC_Keeper:
+                    case CurrentSetupName.PC_Keeper:
                         value = "We provide Free PC Optimizer for as long as you want it. All we need is your email address for registration.";
                         break;
 
-                    case CurretnSetupName.PC_Keeper_Pro:
+                    case CurrentSetupName.PC_Keeper_Pro:
                         value = "PC Optimizer Pro is valid for a period of 1 Year from installation.  Please register in order to complete installation.";
                         break;
-                    case CurretnSetupName.AntiVirus:
+                    case CurrentSetupName.AntiVirus:
                         value = "We provide Free Antivirus as long as you want it. All we need is your email address for registration.";
                         break;
 
-                    case CurretnSetupName.AVG_TechGenieAbsolute:
+                    case CurrentSetupName.AVG_TechGenieAbsolute:
                         value = "TechGenie Absolute is valid for a period of 1 Year from installation. Please register in order to complete installation.";
                         break;
 
-                    case CurretnSetupName.AVG_TotalSecurity:
+                    case CurrentSetupName.AVG_TotalSecurity:
                         value = "Total Security is valid for a period of 1 Year from installation. Please register in order to complete installation.";
                         break;
 
-                    case CurretnSetupName.AVG_InternetSecurity:
+                    case CurrentSetupName.AVG_InternetSecurity:
                         value = "Internet Security is valid for a period of 1 Year from installation. Please register in order to complete installation.";
                         break;
 
-                    case CurretnSetupName.TG_Silver:
+                    case CurrentSetupName.TG_Silver:
                         value = "TechGenie Silver is valid for a period of 1 Year from installation. Please register in order to complete installation.";
                         break;
                 }
@@ -335,33 +335,33 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         {
             InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.CompleteActivation;
 
-            switch ((CurretnSetupName)GlobalVariables.SetupToLoad)
+            switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
             {
-                case CurretnSetupName.PC_Keeper:
+                case CurrentSetupName.PC_Keeper:
                     Current.CurrentView = new UserControls.MelneVoView();
                     break;
 
-                case CurretnSetupName.PC_Keeper_Pro:
+                case CurrentSetupName.PC_Keeper_Pro:
                     Current.CurrentView = new TechGenieSetup.UserControls.PCOptimizerPro.PCOptimizerProView();
                     break;
 
-                case CurretnSetupName.AVG_TechGenieAbsolute:
+                case CurrentSetupName.AVG_TechGenieAbsolute:
                     Current.CurrentView = new UserControls.Absolute.AbsoluteView();
                     break;
 
-                case CurretnSetupName.AntiVirus:
+                case CurrentSetupName.AntiVirus:
                     Current.CurrentView = new UserControls.AntiVirus.AntiVirusView();
                     break;
 
-                case CurretnSetupName.AVG_TotalSecurity:
+                case CurrentSetupName.AVG_TotalSecurity:
                     Current.CurrentView = new UserControls.TotalSecurity.TotalSecurityView();
                     break;
 
-                case CurretnSetupName.AVG_InternetSecurity:
+                case CurrentSetupName.AVG_InternetSecurity:
                     Current.CurrentView = new UserControls.InternetSecurity.InternetSecurityView();
                     break;
 
-                case CurretnSetupName.TG_Silver:
+                case CurrentSetupName.TG_Silver:
                     Current.CurrentView = new TechGenieSetup.UserControls.TGSilver.TGSilverView();
                     break;
             }

@@ -4,7 +4,7 @@ namespace selriTec.TechGenie.Retail.Setup.Utility
     /// The product that this setup installs, as the CurrentSetupMode setting numbers it. The
     /// second set of names are aliases of the first, in the same order.
     /// </summary>
-    public enum CurretnSetupName
+    public enum CurrentSetupName
     {
         PC_Keeper = 1,
         PC_Keeper_Pro = 2,

@@ -11,7 +11,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {
                 string value = string.Empty;
 
-                switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
+                switch (GlobalVariables.SetupToLoad)
                 {
                     case CurrentSetupName.PC_Keeper:
                         value = "TechGenie Free PC Optimizer is at your command.";

@@ -109,7 +109,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {                
                 string value = string.Empty;
 
-                switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
+                switch (GlobalVariables.SetupToLoad)
                 {
                     case CurrentSetupName.PC_Keeper:
                         value = "} 4 Steps for Enhanced Speed and Performance";
@@ -177,7 +177,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {
                 string value = string.Empty;
 
-                switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
+                switch (GlobalVariables.SetupToLoad)
                 {
                     case CurrentSetupName.PC_Keeper:
                         value = "We provide Free PC Optimizer for as long as you want it. All we need is your email address for registration.";
@@ -335,7 +335,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         {
             InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.CompleteActivation;
 
-            switch ((CurrentSetupName)GlobalVariables.SetupToLoad)
+            switch (GlobalVariables.SetupToLoad)
             {
                 case CurrentSetupName.PC_Keeper:
                     Current.CurrentView = new UserControls.MelneVoView();

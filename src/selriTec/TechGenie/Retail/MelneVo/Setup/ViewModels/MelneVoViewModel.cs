@@ -179,7 +179,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
                 RegistrationUrl = CryptoHelper.DecryptBase64(System.Configuration.ConfigurationSettings.AppSettings[CryptoHelper.EncryptBase64("RegistrationUrl")]);
                 ServiceBaseURL = CryptoHelper.DecryptBase64(System.Configuration.ConfigurationSettings.AppSettings[CryptoHelper.EncryptBase64("ServiceBaseURL")]);
 
-                if (GlobalVariables.SetupToLoad == (CurrentSetupName)1 || GlobalVariables.SetupToLoad == (CurrentSetupName)3 || GlobalVariables.TrialDays > 0)
+                if (GlobalVariables.SetupToLoad == CurrentSetupName.PC_Keeper || GlobalVariables.SetupToLoad == CurrentSetupName.AntiVirus || GlobalVariables.TrialDays > 0)
                 {
                     ShowProgress(false);
                     registerUserPopUp = new RegisterUserPopup();
@@ -227,7 +227,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         {
             if (!GlobalVariables.IsErrorOccured)
             {
-                if (GlobalVariables.SetupToLoad == (CurrentSetupName)1 || GlobalVariables.SetupToLoad == (CurrentSetupName)3)
+                if (GlobalVariables.SetupToLoad == CurrentSetupName.PC_Keeper || GlobalVariables.SetupToLoad == CurrentSetupName.AntiVirus)
                 {
                     InstallationProgerssViewModel.Current.CurrentStep = 4;
                     MainViewModel.Current.CurrentView = new InstallationSuccess();
@@ -299,7 +299,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         {
             if (!GlobalVariables.IsErrorOccured)
             {
-                if (GlobalVariables.SetupToLoad == (CurrentSetupName)1 || GlobalVariables.SetupToLoad == (CurrentSetupName)3)
+                if (GlobalVariables.SetupToLoad == CurrentSetupName.PC_Keeper || GlobalVariables.SetupToLoad == CurrentSetupName.AntiVirus)
                 {
                     InstallationProgerssViewModel.Current.CurrentStep = 4;
                     MainViewModel.Current.CurrentView = new InstallationSuccess();

@@ -105,7 +105,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.UserControls
                     AppInfra.CreateUserCredentialXMLRetail(GlobalVariables.UserID, GlobalVariables.AccessCode, ServiceBaseURL, "true",GlobalVariables.UserFirstName);
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
+                        InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
                         MainViewModel.Current.CurrentView = new InstallationSuccess();
                     }));
 

@@ -65,7 +65,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.UserControls
         public InstallationError()
         {
             InitializeComponent();
-            InstallationProgerssViewModel.Current.CurrentStep = 0;
+            InstallationProgressViewModel.Current.CurrentStep = 0;
         }
 
         private void btnRestart_Click(object sender, RoutedEventArgs e)

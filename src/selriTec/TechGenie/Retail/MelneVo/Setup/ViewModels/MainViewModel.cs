@@ -298,7 +298,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {
                 if (!GlobalVariables.IsErrorOccured && File.Exists(GlobalVariables.setUpFilePath))
                 {
-                    InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.TermsAndCondition;
+                    InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.TermsAndCondition;
                     System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
                         Current.CurrentView = new UserControls.TermsAndCondition();
@@ -333,7 +333,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         }
         public void btnNextTermsAndConditionClick()
         {
-            InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.CompleteActivation;
+            InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.CompleteActivation;
 
             switch (GlobalVariables.SetupToLoad)
             {
@@ -370,12 +370,12 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         {
             WebUtil.HttpGet(RegistrationUrl + "UpdateUserBasicDetail?UserID=" + GlobalVariables.UserID + "&FName=" + Uri.EscapeDataString(MyActivationEntity.UserName ?? String.Empty) + "&Email=" + Uri.EscapeDataString(MyActivationEntity.Email ?? String.Empty) + "&AccID=" + GlobalVariables.AccountID);
 
-            InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
+            InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
             Current.CurrentView = new UserControls.InstallationSuccess();
         }
         void btnSkipActivationClick()
         {
-            InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
+            InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
             Current.CurrentView = new UserControls.InstallationSuccess();
         }
         #endregion

@@ -229,13 +229,13 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {
                 if (GlobalVariables.SetupToLoad == CurrentSetupName.PC_Keeper || GlobalVariables.SetupToLoad == CurrentSetupName.AntiVirus)
                 {
-                    InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
+                    InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
                     MainViewModel.Current.CurrentView = new InstallationSuccess();
 
                 }
                 else
                 {
-                    InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
+                    InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
                     MainViewModel.Current.CurrentView = new Activation();
                   
                 }
@@ -301,13 +301,13 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
             {
                 if (GlobalVariables.SetupToLoad == CurrentSetupName.PC_Keeper || GlobalVariables.SetupToLoad == CurrentSetupName.AntiVirus)
                 {
-                    InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
+                    InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
                     MainViewModel.Current.CurrentView = new InstallationSuccess();
 
                 }
                 else
                 {
-                    InstallationProgerssViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
+                    InstallationProgressViewModel.Current.CurrentStep = (int)InstallationStep.InstallationComplete;
                     MainViewModel.Current.CurrentView = new InstallationSuccess();
                   
                 }

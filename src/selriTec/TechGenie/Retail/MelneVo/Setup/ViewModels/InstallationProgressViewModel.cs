@@ -5,7 +5,7 @@ using selriTec.TechGenie.Retail.Setup.Utility;
 
 namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
 {
-    public class InstallationProgerssViewModel : ViewModelBase
+    public class InstallationProgressViewModel : ViewModelBase
     {
         #region Fields
 
@@ -230,14 +230,14 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         #endregion
 
         #region Singlton
-        private static InstallationProgerssViewModel _current = null;
-        public InstallationProgerssViewModel()
+        private static InstallationProgressViewModel _current = null;
+        public InstallationProgressViewModel()
         {
             if (_current == null)
                 _current = this;
         }
 
-        public static InstallationProgerssViewModel Current
+        public static InstallationProgressViewModel Current
         {
             get
             {
@@ -247,7 +247,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
                 }
                 else
                 {
-                    return new InstallationProgerssViewModel();
+                    return new InstallationProgressViewModel();
                 }
             }
         }

@@ -12,8 +12,8 @@ namespace TechGenieSetup.Bll
         }
         protected override void OnTextChanged(TextChangedEventArgs e)
         {
-            // The cast forces a reference null check. Focus moves before base raises TextChanged.
-            if(this.Text.Length == this.MaxLength && (object) NextTextBox != null)
+            // Focus moves before base raises TextChanged.
+            if(this.Text.Length == this.MaxLength && NextTextBox != null)
             {
                 Keyboard.Focus(NextTextBox);
             } 

@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using System;
 using System.Configuration;
 using System.Diagnostics;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using selriTec.TechGenie.Retail.MelneVo.Setup.Bll;
 using selriTec.TechGenie.Retail.Setup.Logging;
@@ -49,11 +48,6 @@ namespace selriTec.TechGenie.Retail.Setup.Bll
             }
             catch (Exception ex)
             {
-                StackFrame stackFrame = new StackFrame(1, true);
-                string fileName = "Utility";
-                int lineNumber = stackFrame.GetFileLineNumber();
-                string methodName = MethodBase.GetCurrentMethod().Name;
-                string.Format("{0}\r\n {1}   {2}   {3}\r\n{4}", ex.Message, lineNumber, methodName, fileName, ex.Source);
                 HandleException.HandleExceptionLog(Guid.NewGuid(), string.Empty, LoggingType.Error, "TGInstaller", "CommonHelper", ex);
             }
 

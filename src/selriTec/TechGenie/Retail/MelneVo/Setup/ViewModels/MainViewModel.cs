@@ -220,7 +220,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         {
             get
             {
-                return new DelegateCommand(new Action(btnNextTermsAndConditionClick));
+                return new DelegateCommand(btnNextTermsAndConditionClick);
             }
         }
 
@@ -228,7 +228,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         {
             get
             {
-                return new DelegateCommand(new Action(btnSkipActivationClick));
+                return new DelegateCommand(btnSkipActivationClick);
             }
         }
 

@@ -111,12 +111,7 @@ namespace selriTec.TechGenie.Retail.MelneVo.Setup.ViewModels
         }
         public UserViewModel CurrentUserViewModel
         {
-            get
-            {
-                if (object.Equals(this._userViewModel, null))
-                    _userViewModel = null;
-                return _userViewModel;
-            }
+            get { return _userViewModel; }
             set
             {
                 _userViewModel = value;

@@ -57,12 +57,12 @@ namespace selriTec.TechGenie.Retail.Setup.Bll
         /// <summary>
         /// Launches the command line application.
         /// </summary>
-        /// <param name="pro">The pro.</param>
-        /// <param name="arg">The arg.</param>
-        public static void LaunchCommandLineApp(string pro, string arg)
+        /// <param name="fileName">The program or script to start.</param>
+        /// <param name="arg">Its command-line arguments.</param>
+        public static void LaunchCommandLineApp(string fileName, string arg)
         {
             ProcessStartInfo psi = new ProcessStartInfo();
-            psi.FileName = pro;
+            psi.FileName = fileName;
             psi.Arguments = arg;
             psi.WindowStyle = ProcessWindowStyle.Hidden;
 
